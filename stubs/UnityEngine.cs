@@ -1,0 +1,209 @@
+// A plain stand-in for the Unity engine: only what the scripts and the example call; no renderer,
+// physics or sound.
+using System;
+using System.Collections.Generic;
+using System.Linq;
+using System.Reflection;
+using UnityEngine.Events;
+
+namespace UnityEngine
+{
+	public class Object
+	{
+		public string name;
+
+		public static GameObject Instantiate(GameObject original, Vector3 position, Quaternion rotation)
+		{
+			var clone = new GameObject(original.name + "(Clone)") { tag = original.tag };
+			clone.transform = new Transform { position = position, rotation = rotation };
+			return clone;
+		}
+
+		public static void DontDestroyOnLoad(GameObject target) => target.kept = true;
+	}
+
+	public class GameObject : Object
+	{
+		public static List<GameObject> inPlay = new List<GameObject>();
+		public string tag;
+		public bool activeSelf = true, kept;
+		public Transform transform = new Transform();
+		public List<Component> components = new List<Component>();
+
+		public GameObject(string name)
+		{
+			this.name = name;
+			inPlay.Add(this);
+		}
+
+		public T AddComponent<T>() where T : Component, new()
+		{
+			var component = new T { gameObject = this };
+			components.Add(component);
+			return component;
+		}
+
+		public T GetComponent<T>() => components.OfType<T>().FirstOrDefault();
+		public void SetActive(bool value) => activeSelf = value;
+		public bool CompareTag(string tag) => this.tag == tag;
+
+		/// <summary>
+		/// Calls the named method, private ones too, on each component that has one.
+		/// </summary>
+		public void SendMessage(string methodName, object value = null)
+		{
+			foreach (var component in components.ToArray())
+			{
+				var method = component.GetType().GetMethod(methodName, BindingFlags.Public | BindingFlags.NonPublic | BindingFlags.Instance);
+				method?.Invoke(component, method.GetParameters().Length > 0 ? new[] { value } : null);
+			}
+		}
+	}
+
+	public class Component : Object
+	{
+		public GameObject gameObject;
+		public Transform transform => gameObject.transform;
+		public T GetComponent<T>() => gameObject.GetComponent<T>();
+	}
+
+	public class MonoBehaviour : Component { }
+
+	public class Collider : Component { }
+
+	public class AudioSource : Component { public void Play() { } }
+
+	public class Transform
+	{
+		public Vector3 position;
+		public Quaternion rotation;
+
+		public Vector3 TransformPoint(float x, float y, float z)
+		{
+			var (sin, cos) = Math.SinCos(rotation.angle * Math.PI / 180);
+			return position + new Vector3((float)(x * cos + z * sin), y, (float)(z * cos - x * sin));
+		}
+
+		public void LookAt(Vector3 target)
+		{
+			var way = target - position;
+			rotation.angle = (float)((Math.Atan2(way.x, way.z) * 180 / Math.PI + 360) % 360);
+		}
+	}
+
+	public struct Vector3
+	{
+		public float x, y, z;
+
+		public Vector3(float x, float y, float z) => (this.x, this.y, this.z) = (x, y, z);
+		public static Vector3 up => new Vector3(0, 1, 0);
+		public static Vector3 right => new Vector3(1, 0, 0);
+		public static Vector3 forward => new Vector3(0, 0, 1);
+		public static Vector3 operator +(Vector3 a, Vector3 b) => new Vector3(a.x + b.x, a.y + b.y, a.z + b.z);
+		public static Vector3 operator -(Vector3 a, Vector3 b) => a + b * -1;
+		public static Vector3 operator *(Vector3 a, float d) => new Vector3(a.x * d, a.y * d, a.z * d);
+	}
+
+	/// <summary>
+	/// Only a turn about the vertical axis, in degrees from +z toward +x.
+	/// </summary>
+	public struct Quaternion { public float angle; }
+
+	public struct Ray
+	{
+		public Vector3 origin, direction;
+		public Vector3 GetPoint(float distance) => origin + direction * distance;
+	}
+
+	public struct Plane
+	{
+		Vector3 normal, point;
+
+		public Plane(Vector3 a, Vector3 b, Vector3 c)
+		{
+			Vector3 u = b - a, v = c - a;
+			normal = new Vector3(u.y * v.z - u.z * v.y, u.z * v.x - u.x * v.z, u.x * v.y - u.y * v.x);
+			point = a;
+		}
+
+		public bool Raycast(Ray ray, out float enter)
+		{
+			float along = Dot(normal, ray.direction);
+			enter = along == 0 ? 0 : Dot(normal, point - ray.origin) / along;
+			return enter > 0;
+		}
+
+		static float Dot(Vector3 a, Vector3 b) => a.x * b.x + a.y * b.y + a.z * b.z;
+	}
+
+	/// <summary>
+	/// Looks straight down from 10 units up; screen point (x, y) lies over world point (x, 0, y).
+	/// </summary>
+	public class Camera
+	{
+		public static Camera main = new Camera();
+
+		public Ray ScreenPointToRay(Vector3 point) => new Ray { origin = new Vector3(point.x, 10, point.y), direction = Vector3.up * -1 };
+	}
+
+	public struct Touch { public Vector3 position; }
+
+	public static class Input
+	{
+		public static bool leftButtonDown;
+		public static Touch[] touches = { };
+		public static int touchCount => touches.Length;
+		public static bool GetMouseButtonDown(int button) => button == 0 && leftButtonDown;
+		public static Touch GetTouch(int index) => touches[index];
+	}
+
+	public static class Time { public static float time; }
+
+	public static class Application
+	{
+		public static void Quit() => Environment.Exit(0);
+	}
+
+	public static class PlayerPrefs
+	{
+		static Dictionary<string, int> ints = new Dictionary<string, int>();
+		public static int GetInt(string key) => ints.GetValueOrDefault(key);
+		public static void SetInt(string key, int value) => ints[key] = value;
+	}
+}
+
+namespace UnityEngine.UI
+{
+	public class Text : Component { public string text; }
+
+	public class Button : Component { public UnityEvent onClick = new UnityEvent(); }
+}
+
+namespace UnityEngine.Events
+{
+	public delegate void UnityAction();
+
+	public class UnityEvent
+	{
+		UnityAction calls;
+		public void AddListener(UnityAction call) => calls += call;
+		public void Invoke() => calls?.Invoke();
+	}
+}
+
+namespace UnityEngine.SceneManagement
+{
+	public static class SceneManager
+	{
+		/// <summary>
+		/// The example's builder of the named scene.
+		/// </summary>
+		public static Action<string> sceneLoaded;
+
+		public static void LoadScene(string sceneName)
+		{
+			GameObject.inPlay.RemoveAll(o => !o.kept);
+			sceneLoaded(sceneName);
+		}
+	}
+}
