@@ -42,6 +42,7 @@ SceneManager.sceneLoaded = name =>
 		playerCont.enemyDeath = player.AddComponent<AudioSource>();
 		var gun = player.AddComponent<GunController>();
 		gun.projectile = new GameObject("Projectile");
+		gun.projectile.AddComponent<ProjectileController>();
 		GameObject.inPlay.Remove(gun.projectile);
 		gun.shootSound = player.AddComponent<AudioSource>();
 		for (int i = 0; i < 3; i++)
@@ -77,6 +78,8 @@ for (string line; (line = Console.ReadLine()) != null;)
 		GameObject.inPlay.FirstOrDefault(o => o.name == words[1])?.GetComponent<Button>()?.onClick.Invoke();
 	else if (line == "caught" && enemy != null)
 		player.SendMessage("OnTriggerEnter", enemy);
+	else if (line == "hit" && enemy != null)
+		GameObject.inPlay.LastOrDefault(o => o.name == "Projectile(Clone)")?.SendMessage("OnTriggerEnter", enemy);
 	foreach (var message in new[] { "Update", "LateUpdate" })
 		foreach (var o in GameObject.inPlay.ToArray())
 			o.SendMessage(message);

@@ -16,10 +16,17 @@ namespace UnityEngine
 		{
 			var clone = new GameObject(original.name + "(Clone)") { tag = original.tag };
 			clone.transform = new Transform { position = position, rotation = rotation };
+			foreach (var component in original.components)
+			{
+				var copy = (Component)component.MemberwiseClone();
+				copy.gameObject = clone;
+				clone.components.Add(copy);
+			}
 			return clone;
 		}
 
 		public static void DontDestroyOnLoad(GameObject target) => target.kept = true;
+		public static void Destroy(GameObject target) => GameObject.inPlay.Remove(target);
 	}
 
 	public class GameObject : Object
