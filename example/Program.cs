@@ -1,8 +1,7 @@
-// Does the engine's part: builds each scene, sends the scripts their messages and plays a frame a typed line.
+// Does the engine's part: builds the scenes, sends the scripts their messages and plays a frame a line.
 using System;
 using System.Linq;
 using UnityEngine;
-using UnityEngine.Events;
 using UnityEngine.SceneManagement;
 using UnityEngine.UI;
 
@@ -11,23 +10,15 @@ GameObject player = null;
 
 T Add<T>(string name) where T : Component, new() => new GameObject(name).AddComponent<T>();
 
-Button NewButton(string name, UnityAction call = null)
-{
-	var button = Add<Button>(name);
-	button.onClick.AddListener(call);
-	return button;
-}
-
 SceneManager.sceneLoaded = name =>
 {
 	scene = name;
-	int made = GameObject.inPlay.Count;
 	var scenes = Add<SceneController>("SceneController");
 	if (name == "StartGame")
 	{
 		Add<ScoreController>("ScoreController").highScoreText = Add<Text>("HighScoreText");
-		NewButton("Play", scenes.LoadGameScene);
-		NewButton("Exit", scenes.ExitGame);
+		Add<Button>("Play").onClick.AddListener(scenes.LoadGameScene);
+		Add<Button>("Exit").onClick.AddListener(scenes.ExitGame);
 	}
 	else if (name == "Game")
 	{
@@ -35,10 +26,10 @@ SceneManager.sceneLoaded = name =>
 		var playerCont = player.AddComponent<PlayerController>();
 		playerCont.bulletText = Add<Text>("BulletText");
 		playerCont.score = Add<Text>("ScoreText");
-		playerCont.pauseButton = NewButton("Pause");
-		playerCont.pauseMenu = NewButton("PauseMenu");
-		playerCont.exitButton = NewButton("Quit");
-		playerCont.resumeButton = NewButton("Resume");
+		playerCont.pauseButton = Add<Button>("Pause");
+		playerCont.pauseMenu = Add<Button>("PauseMenu");
+		playerCont.exitButton = Add<Button>("Quit");
+		playerCont.resumeButton = Add<Button>("Resume");
 		playerCont.enemyDeath = player.AddComponent<AudioSource>();
 		var gun = player.AddComponent<GunController>();
 		gun.projectile = new GameObject("Projectile");
@@ -53,18 +44,17 @@ SceneManager.sceneLoaded = name =>
 		var score = Add<Score>("Score");
 		score.highScore = Add<Text>("HighScoreText");
 		score.score = Add<Text>("ScoreText");
-		NewButton("Replay", scenes.LoadGameScene);
-		NewButton("Menu", scenes.LoadStartGameScene);
+		Add<Button>("Replay").onClick.AddListener(scenes.LoadGameScene);
+		Add<Button>("Menu").onClick.AddListener(scenes.LoadStartGameScene);
 	}
-	foreach (var o in GameObject.inPlay.Skip(made).ToArray())
+	foreach (var o in GameObject.inPlay.Where(o => !o.kept).ToArray())
 		o.SendMessage("Start");
 };
 
-var ads = new GameObject("AdManager");
-var adManager = ads.AddComponent<AdManager>();
-adManager.bannerId = "ca-app-pub-3940256099942544/6300978111";
-adManager.interId = "ca-app-pub-3940256099942544/1033173712";
-ads.SendMessage("Start");
+var adManager = Add<AdManager>("AdManager");
+adManager.bannerId = "sample-banner-id";
+adManager.interId = "sample-interstitial-id";
+adManager.gameObject.SendMessage("Start");
 SceneManager.LoadScene("StartGame");
 
 for (string line; (line = Console.ReadLine()) != null;)
@@ -72,7 +62,7 @@ for (string line; (line = Console.ReadLine()) != null;)
 	var words = line.Split(' ');
 	Time.time += 0.02f;
 	Input.leftButtonDown = line == "click";
-	Input.touches = words[0] == "touch" ? new[] { new Touch { position = new Vector3(float.Parse(words[1]), float.Parse(words[2]), 0) } } : new Touch[0];
+	Input.touches = words[0] == "touch" ? new[] { new Touch { position = new Vector3(float.Parse(words[1]), float.Parse(words[2]), 0) } } : [];
 	var enemy = GameObject.inPlay.FirstOrDefault(o => o.CompareTag("Enemy"))?.GetComponent<Collider>();
 	if (words[0] == "press")
 		GameObject.inPlay.FirstOrDefault(o => o.name == words[1])?.GetComponent<Button>()?.onClick.Invoke();
@@ -85,6 +75,6 @@ for (string line; (line = Console.ReadLine()) != null;)
 			o.SendMessage(message);
 	var shown = GameObject.inPlay.SelectMany(o => o.components.OfType<Text>()).Select(text => text.text).ToList();
 	if (scene == "Game")
-		shown.Add((SceneController.pauseGame ? "paused, " : "") + "facing " + (int)Math.Round(player.transform.rotation.angle) % 360);
+		shown.Add((SceneController.pauseGame ? "paused, " : "") + "facing " + Math.Round(player.transform.rotation.angle) % 360);
 	Console.WriteLine(scene + ": " + string.Join(", ", shown));
 }

@@ -9,7 +9,7 @@ namespace admob
 
 	public class Admob
 	{
-		static Admob instance = new Admob();
+		static Admob instance = new();
 		bool interstitialReady;
 
 		public static Admob Instance() => instance;

@@ -1,5 +1,4 @@
-// A plain stand-in for the Unity engine: only what the scripts and the example call; no renderer,
-// physics or sound.
+// A plain stand-in for the Unity engine: what the scripts and the example call, and no more.
 using System;
 using System.Collections.Generic;
 using System.Linq;
@@ -31,11 +30,11 @@ namespace UnityEngine
 
 	public class GameObject : Object
 	{
-		public static List<GameObject> inPlay = new List<GameObject>();
+		public static List<GameObject> inPlay = new();
 		public string tag;
 		public bool activeSelf = true, kept;
-		public Transform transform = new Transform();
-		public List<Component> components = new List<Component>();
+		public Transform transform = new();
+		public List<Component> components = new();
 
 		public GameObject(string name)
 		{
@@ -54,15 +53,13 @@ namespace UnityEngine
 		public void SetActive(bool value) => activeSelf = value;
 		public bool CompareTag(string tag) => this.tag == tag;
 
-		/// <summary>
-		/// Calls the named method, private ones too, on each component that has one.
-		/// </summary>
+		// Calls the method, private ones too, on each component that has it: how scripts get Start and the rest.
 		public void SendMessage(string methodName, object value = null)
 		{
 			foreach (var component in components.ToArray())
 			{
 				var method = component.GetType().GetMethod(methodName, BindingFlags.Public | BindingFlags.NonPublic | BindingFlags.Instance);
-				method?.Invoke(component, method.GetParameters().Length > 0 ? new[] { value } : null);
+				method?.Invoke(component, value == null ? null : new[] { value });
 			}
 		}
 	}
@@ -111,9 +108,7 @@ namespace UnityEngine
 		public static Vector3 operator *(Vector3 a, float d) => new Vector3(a.x * d, a.y * d, a.z * d);
 	}
 
-	/// <summary>
-	/// Only a turn about the vertical axis, in degrees from +z toward +x.
-	/// </summary>
+	// Only a turn about the vertical axis, in degrees from +z toward +x.
 	public struct Quaternion { public float angle; }
 
 	public struct Ray
@@ -143,12 +138,10 @@ namespace UnityEngine
 		static float Dot(Vector3 a, Vector3 b) => a.x * b.x + a.y * b.y + a.z * b.z;
 	}
 
-	/// <summary>
-	/// Looks straight down from 10 units up; screen point (x, y) lies over world point (x, 0, y).
-	/// </summary>
+	// Looks straight down from 10 units up; screen point (x, y) lies over world point (x, 0, y).
 	public class Camera
 	{
-		public static Camera main = new Camera();
+		public static Camera main = new();
 
 		public Ray ScreenPointToRay(Vector3 point) => new Ray { origin = new Vector3(point.x, 10, point.y), direction = Vector3.up * -1 };
 	}
@@ -166,14 +159,11 @@ namespace UnityEngine
 
 	public static class Time { public static float time; }
 
-	public static class Application
-	{
-		public static void Quit() => Environment.Exit(0);
-	}
+	public static class Application { public static void Quit() => Environment.Exit(0); }
 
 	public static class PlayerPrefs
 	{
-		static Dictionary<string, int> ints = new Dictionary<string, int>();
+		static Dictionary<string, int> ints = new();
 		public static int GetInt(string key) => ints.GetValueOrDefault(key);
 		public static void SetInt(string key, int value) => ints[key] = value;
 	}
@@ -183,7 +173,7 @@ namespace UnityEngine.UI
 {
 	public class Text : Component { public string text; }
 
-	public class Button : Component { public UnityEvent onClick = new UnityEvent(); }
+	public class Button : Component { public UnityEvent onClick = new(); }
 }
 
 namespace UnityEngine.Events
@@ -202,9 +192,7 @@ namespace UnityEngine.SceneManagement
 {
 	public static class SceneManager
 	{
-		/// <summary>
-		/// The example's builder of the named scene.
-		/// </summary>
+		// The example's builder of the named scene.
 		public static Action<string> sceneLoaded;
 
 		public static void LoadScene(string sceneName)
