@@ -59,6 +59,7 @@ public class PlayerController : MonoBehaviour {
 			enemyDeath.Play ();
 			SceneController.stopGame = true;
 			ScoreController.SaveGame ();
+			AdManager.Instance.ShowBanner ();
 			SceneManager.LoadScene ("GameOver");
 		}
 	}
@@ -69,7 +70,7 @@ public class PlayerController : MonoBehaviour {
 			Ray ray = mainCamera.ScreenPointToRay(Input.GetTouch(0).position);
 			// Horizontal plane through the origin; the touch point is flattened to the player's
 			// height so the player only turns about the vertical axis.
-			Plane playerPlane = new Plane(Vector3.up, Vector3.right,Vector3.forward);
+			Plane playerPlane = new Plane(Vector3.up, Vector3.zero);
 
 			float hitDist = 0.0f;
 
@@ -101,6 +102,7 @@ public class PlayerController : MonoBehaviour {
 	}
 
 	void ExitPlayMode(){
+		AdManager.Instance.ShowBanner ();
 		SceneManager.LoadScene ("StartGame");
 	}
 }

@@ -101,8 +101,7 @@ namespace UnityEngine
 
 		public Vector3(float x, float y, float z) => (this.x, this.y, this.z) = (x, y, z);
 		public static Vector3 up => new Vector3(0, 1, 0);
-		public static Vector3 right => new Vector3(1, 0, 0);
-		public static Vector3 forward => new Vector3(0, 0, 1);
+		public static Vector3 zero => new();
 		public static Vector3 operator +(Vector3 a, Vector3 b) => new Vector3(a.x + b.x, a.y + b.y, a.z + b.z);
 		public static Vector3 operator -(Vector3 a, Vector3 b) => a + b * -1;
 		public static Vector3 operator *(Vector3 a, float d) => new Vector3(a.x * d, a.y * d, a.z * d);
@@ -121,12 +120,7 @@ namespace UnityEngine
 	{
 		Vector3 normal, point;
 
-		public Plane(Vector3 a, Vector3 b, Vector3 c)
-		{
-			Vector3 u = b - a, v = c - a;
-			normal = new Vector3(u.y * v.z - u.z * v.y, u.z * v.x - u.x * v.z, u.x * v.y - u.y * v.x);
-			point = a;
-		}
+		public Plane(Vector3 normal, Vector3 point) => (this.normal, this.point) = (normal, point);
 
 		public bool Raycast(Ray ray, out float enter)
 		{
@@ -138,12 +132,12 @@ namespace UnityEngine
 		static float Dot(Vector3 a, Vector3 b) => a.x * b.x + a.y * b.y + a.z * b.z;
 	}
 
-	// Looks straight down from 10 units up; screen point (x, y) lies over world point (x, 0, y).
+	// Looks down from 10 units over the origin; the ray through screen point (x, y) meets the ground at (x, 0, y).
 	public class Camera
 	{
 		public static Camera main = new();
 
-		public Ray ScreenPointToRay(Vector3 point) => new Ray { origin = new Vector3(point.x, 10, point.y), direction = Vector3.up * -1 };
+		public Ray ScreenPointToRay(Vector3 point) => new Ray { origin = Vector3.up * 10, direction = new Vector3(point.x, -10, point.y) };
 	}
 
 	public struct Touch { public Vector3 position; }
